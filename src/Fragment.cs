@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Fragment : MonoBehaviour
+{
+	private void OnEnable()
+	{
+		base.Invoke("DestroyThis", 3f);
+	}
+
+	private void DestroyThis()
+	{
+		ObjectBuffer.DestroyBufferObject(base.gameObject);
+	}
+}

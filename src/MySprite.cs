@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class MySprite : MonoBehaviour
+{
+	public UIAtlas atlas;
+
+	public string spriteName;
+
+	private void Start()
+	{
+		if (!Application.isPlaying)
+		{
+			this.ChangeSprite();
+		}
+		else
+		{
+			this.ChangeSprite();
+			UnityEngine.Object.Destroy(this);
+		}
+	}
+
+	private void ChangeSprite()
+	{
+	}
+
+	private void Update()
+	{
+		this.ChangeSprite();
+	}
+}
