@@ -39,6 +39,9 @@ public class GameFail : MonoBehaviour
 		case "SelectLevel":
 			StartCoroutine("Restart",4);
 			break;
+		case "ReturnMenu":
+			StartCoroutine(ReturnMainMenu());
+			break;
 			
 		}
 		

@@ -179,8 +179,8 @@ public class MM : MonoBehaviour
 			}
 			int num = MM.currActivity.Call<int>("ShowDuiHuan", new object[]
 			{
-				"MainMenu",
-				"DuiHuanResult"
+				"UIManager",
+				"DuiHuanCode"
 			});
 		}
 	}

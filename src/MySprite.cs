@@ -23,6 +23,9 @@ public class MySprite : MonoBehaviour
 
 	private void ChangeSprite()
 	{
+		UISprite sprite = base.GetComponent<UISprite>();
+		sprite.atlas = this.atlas;
+		sprite.spriteName = this.spriteName;
 	}
 
 	private void Update()

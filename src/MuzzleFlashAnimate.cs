@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MuzzleFlashAnimate : MonoBehaviour
+{
+	public Renderer fireRender;
+}
