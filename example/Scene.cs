@@ -74,11 +74,11 @@ public static class Scene
 		for (int i = 0; i < 5; i++)
 		{
 			Transform slot = Child(panel, "Prop" + i).transform;
-			slot.localPosition = new Vector3(0, -i, 0);
 			shop.typeName[i] = Add<UILabel>(slot, "Name");
 			shop.buyNum[i] = Add<UILabel>(slot, "Pack");
 			shop.currentNum[i] = Add<UILabel>(slot, "Stock");
 			shop.typeSprite[i] = Add<UITexture>(slot, "Icon");
+			slot.localPosition = new Vector3(0, -i, 0);
 			Child(panel, "UpgradeMoneyButton" + (i + 1));
 		}
 		shop.typeBackSprite = Child(panel, "IconBack").transform;
