@@ -163,7 +163,7 @@ namespace UnityEngine
 			if (go == null)
 			{
 				Component c = (Component)obj;
-				if (c is MonoBehaviour && ((Behaviour)c).enabled && c.gameObject.activeInHierarchy)
+				if (c.scriptEnabled && c.gameObject.activeInHierarchy)
 					c.Message("OnDisable");
 				Release(c);
 				c.gameObject.components.Remove(c);

@@ -149,7 +149,7 @@ namespace UnityEngine
 			{
 				if (value)
 					c.Wake();
-				else if (c is MonoBehaviour && ((Behaviour)c).enabled)
+				else if (c.scriptEnabled)
 				{
 					c.Message("OnDisable");
 					Engine.routines.RemoveAll(r => r.owner == c);
@@ -263,20 +263,37 @@ namespace UnityEngine
 				awoken = true;
 				Message("Awake");
 			}
-			if (this is MonoBehaviour && ((Behaviour)this).enabled)
+			if (scriptEnabled)
 				Message("OnEnable");
+		}
+
+		internal bool scriptEnabled
+		{
+			get { return this is MonoBehaviour && ((Behaviour)this).enabled; }
 		}
 
 		/// <summary>Calls a script's method of that name, private too; false when it has none.</summary>
 		internal bool Message(string methodName, object value = null)
 		{
+			MethodInfo method = Script(methodName);
+			if (method == null)
+				return false;
+			Run(method, value);
+			return true;
+		}
+
+		/// <summary>A script's method of that name, private too; null when it has none.</summary>
+		internal MethodInfo Script(string methodName)
+		{
 			MethodInfo method = null;
 			for (Type t = GetType(); method == null && t != typeof(MonoBehaviour) && this is MonoBehaviour; t = t.BaseType)
 				method = t.GetMethod(methodName, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method == null)
-				return false;
-			Engine.Call(method, this, method.GetParameters().Length == 0 ? null : new object[] { value });
-			return true;
+			return method;
+		}
+
+		internal object Run(MethodInfo method, object value)
+		{
+			return Engine.Call(method, this, method.GetParameters().Length == 0 ? null : new object[] { value });
 		}
 	}
 
@@ -325,10 +342,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(string methodName, object value = null)
 		{
-			MethodInfo method = null;
-			for (Type t = GetType(); method == null; t = t.BaseType)
-				method = t.GetMethod(methodName, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			StartCoroutine((IEnumerator)Engine.Call(method, this, method.GetParameters().Length == 0 ? null : new object[] { value }));
+			StartCoroutine((IEnumerator)Run(Script(methodName), value));
 		}
 
 		public void StartCoroutine(IEnumerator routine)
