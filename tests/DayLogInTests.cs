@@ -9,10 +9,15 @@ public class DayLogInTests : GameTest
 		return Mathf.FloorToInt(-reel.transform.localPosition.y / 110 + 0.5f) % 10;
 	}
 
+	static int Day(DateTime date)
+	{
+		return (date - DateTime.MinValue).Days;
+	}
+
 	[Fact]
 	public void NextDaySpinsTheReelsAndReceiveAddsTheirNumberAsGold()
 	{
-		PlayerPrefs.SetInt("preDay", DateTime.Now.Day - 1);
+		PlayerPrefs.SetInt("preDay", Day(DateTime.Now.AddDays(-1)));
 		PlayerPrefs.SetInt("dayLogIndex", 2);
 		Launch();
 		Engine.Frame();
@@ -37,17 +42,18 @@ public class DayLogInTests : GameTest
 		Engine.Frame();
 		Assert.Equal(gold, PlayerManager.playerGoldNum);
 		Assert.Equal(gold, PlayerPrefs.GetInt("Gold"));
-		Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("preDay"));
+		Assert.Equal(Day(DateTime.Now), PlayerPrefs.GetInt("preDay"));
 		Assert.False(GameObject.Find("MainMenu(Clone)/Logo").GetComponent<BoxCollider>().enabled);
 		Assert.Null(GameObject.Find("MainMenu(Clone)/DayLogIn"));
 	}
 
 	[Theory]
-	[InlineData(0, false, 2)]
-	[InlineData(2, true, 0)]
-	public void SameDayClosesAndABrokenStreakStartsAgain(int daysAgo, bool open, int dayLogIndex)
+	[InlineData(0, 0, false, 2)]
+	[InlineData(0, 2, true, 0)]
+	[InlineData(1, 0, true, 0)]
+	public void SameDayClosesAndABrokenStreakStartsAgain(int monthsAgo, int daysAgo, bool open, int dayLogIndex)
 	{
-		PlayerPrefs.SetInt("preDay", DateTime.Now.Day - daysAgo);
+		PlayerPrefs.SetInt("preDay", Day(DateTime.Now.AddMonths(-monthsAgo).AddDays(-daysAgo)));
 		PlayerPrefs.SetInt("dayLogIndex", 2);
 		Launch();
 		Engine.Frame();
