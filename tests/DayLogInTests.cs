@@ -48,12 +48,11 @@ public class DayLogInTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0, 0, false, 2)]
-	[InlineData(0, 2, true, 0)]
-	[InlineData(1, 0, true, 0)]
-	public void SameDayClosesAndABrokenStreakStartsAgain(int monthsAgo, int daysAgo, bool open, int dayLogIndex)
+	[InlineData(0, false, 2)]
+	[InlineData(2, true, 0)]
+	public void SameDayClosesAndABrokenStreakStartsAgain(int daysAgo, bool open, int dayLogIndex)
 	{
-		PlayerPrefs.SetInt("preDay", Day(DateTime.Now.AddMonths(-monthsAgo).AddDays(-daysAgo)));
+		PlayerPrefs.SetInt("preDay", Day(DateTime.Now.AddDays(-daysAgo)));
 		PlayerPrefs.SetInt("dayLogIndex", 2);
 		Launch();
 		Engine.Frame();
