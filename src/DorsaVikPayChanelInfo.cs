@@ -37,7 +37,7 @@ public class DorsaVikPayChanelInfo
 		{
 			using (AndroidJavaObject jo = clazz.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				int res = jo.Call<int>("showPaySDK", reciverGameObjectName, reciverGameObjectScriptFuncName,  
+				jo.Call<int>("showPaySDK", reciverGameObjectName, reciverGameObjectScriptFuncName,  
 					getinstance().PayChannelID, getinstance().PayDorsavikID, PayCashValue, ProductTypeStr);
 			}
 		}
@@ -97,6 +97,6 @@ public class DorsaVikPayChanelInfo
     {
         // True only when the host reports carrier type 3. The result is 0, and so false, when the
         // call fails.
-        return getIMSI() == 3 ? true : false;
+        return getIMSI() == 3;
     }
 }

@@ -4,11 +4,11 @@ public class Fragment : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		base.Invoke("DestroyThis", 3f);
+		Invoke("DestroyThis", 3f);
 	}
 
 	private void DestroyThis()
 	{
-		ObjectBuffer.DestroyBufferObject(base.gameObject);
+		ObjectBuffer.DestroyBufferObject(gameObject);
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class MM : MonoBehaviour
@@ -130,20 +129,8 @@ public class MM : MonoBehaviour
 				MM.init = true;
 				MM.Init();
 			}
-			MonoBehaviour.print(string.Concat(new string[]
-			{
-				MM.getMMProductRmb(ID).ToString(),
-				"==",
-				MM.getMMProductCodeName(ID)
-			}));
-			int num = MM.currActivity.Call<int>("showPaySDK", new object[]
-			{
-				"UIManager",
-				"paycode",
-				string.Empty,
-				MM.getMMProductRmb(ID),
-				MM.getMMProductCodeName(ID)
-			});
+			MonoBehaviour.print(MM.getMMProductRmb(ID) + "==" + MM.getMMProductCodeName(ID));
+			MM.currActivity.Call<int>("showPaySDK", "UIManager", "paycode", string.Empty, MM.getMMProductRmb(ID), MM.getMMProductCodeName(ID));
 			MM.statistics(MM.getMMProductCodeName(ID), MM.getMMProductCodeName(ID), "1");
 		}
 	}
@@ -157,14 +144,7 @@ public class MM : MonoBehaviour
 				MM.init = true;
 				MM.Init();
 			}
-			int num = MM.currActivity.Call<int>("StaticBaiDu", new object[]
-			{
-				"UIManager",
-				"paycode",
-				model,
-				Action,
-				Num
-			});
+			MM.currActivity.Call<int>("StaticBaiDu", "UIManager", "paycode", model, Action, Num);
 		}
 	}
 
@@ -177,11 +157,7 @@ public class MM : MonoBehaviour
 				MM.init = true;
 				MM.Init();
 			}
-			int num = MM.currActivity.Call<int>("ShowDuiHuan", new object[]
-			{
-				"UIManager",
-				"DuiHuanCode"
-			});
+			MM.currActivity.Call<int>("ShowDuiHuan", "UIManager", "DuiHuanCode");
 		}
 	}
 

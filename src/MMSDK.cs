@@ -50,10 +50,7 @@ public class MMSDK : MonoBehaviour
 	private void paycode(string code)
 	{
 		print("paycode" + code);
-		string[] array = code.Split(new char[]
-		{
-			'|'
-		});
+		string[] array = code.Split('|');
 		if (array.Length > 1 && array[0].Equals("0"))
 		{
 			if (type == IDName[0])
@@ -173,10 +170,7 @@ public class MMSDK : MonoBehaviour
 	private void DuiHuanCode(string code)
 	{
 		print(code);
-		string[] array = code.Split(new char[]
-			{
-				'|'
-			});
+		string[] array = code.Split('|');
 		if( array.Length > 2 && (array[2].Contains("无效")||array[2].Contains("失败"))){
 			return;
 		}

@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class MaterialFlash : MonoBehaviour
@@ -48,7 +47,7 @@ public class MaterialFlash : MonoBehaviour
 		if (!this._isFlash)
 		{
 			this._isFlash = true;
-			base.StartCoroutine("FlashChange");
+			StartCoroutine("FlashChange");
 		}
 	}
 
@@ -72,6 +71,5 @@ public class MaterialFlash : MonoBehaviour
 			this.myRender[l].material = this.materialNormal[this.index];
 		}
 		this._isFlash = false;
-		yield break;
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 [ExecuteInEditMode]
@@ -17,13 +16,13 @@ public class MySprite : MonoBehaviour
 		else
 		{
 			this.ChangeSprite();
-			UnityEngine.Object.Destroy(this);
+			Destroy(this);
 		}
 	}
 
 	private void ChangeSprite()
 	{
-		UISprite sprite = base.GetComponent<UISprite>();
+		UISprite sprite = GetComponent<UISprite>();
 		sprite.atlas = this.atlas;
 		sprite.spriteName = this.spriteName;
 	}

@@ -13,7 +13,7 @@ public class TryQuit
         {
             using (AndroidJavaObject jo = clazz.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                int res = jo.Call<int> ("TryQuit");
+                jo.Call<int> ("TryQuit");
             }
         }
     }
