@@ -6,16 +6,16 @@ using UnityEngine;
 public class TexAnima : MonoBehaviour 
 {
 	private int _currentIndex;
-	float tmpTime = 0;
+	float alpha = 0;
 	
 	void Start () 
 	{
 		_currentIndex = Random.Range(0,9);
 		Vector2 scale = new Vector2(0.33f,0.33f);
-		int row=_currentIndex%3;
-		int colum = _currentIndex/3;
-		// V flips row order; index 5 gives offset (0.66, 0.01).
-		Vector2 offset = new Vector2(row*scale.x,1-scale.y-colum*scale.y);
+		int column=_currentIndex%3;
+		int row = _currentIndex/3;
+		// V flips row order; index 5 gives offset (0.66, 0.34).
+		Vector2 offset = new Vector2(column*scale.x,1-scale.y-row*scale.y);
 		renderer.material.SetTextureOffset("_MainTex",offset);
 		renderer.material.SetTextureScale("_MainTex",scale);
 		
@@ -23,19 +23,19 @@ public class TexAnima : MonoBehaviour
 	
 	void OnEnable()
 	{
-		tmpTime = 1;
+		alpha = 1;
 	}
 	
 	void Update () 
 	{
 		  // Fade rate 0.1 per second: alpha 1 reaches 0 after 10 seconds.
-		  tmpTime -= Time.deltaTime*0.1f;
-		  if(tmpTime<=0)
+		  alpha -= Time.deltaTime*0.1f;
+		  if(alpha<=0)
 		  {  
-			  tmpTime=0;
+			  alpha=0;
 			  DestroyThis();
 		  }
-		  renderer.material.color = new Color(1,1,1,tmpTime);
+		  renderer.material.color = new Color(1,1,1,alpha);
 	}
 	
 	void DestroyThis()
