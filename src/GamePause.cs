@@ -29,13 +29,13 @@ public class GamePause : MonoBehaviour
 			break;
 		case "Music":
 			//更改声音状态
-			if(UIManager.SoundVulome==0)
+			if(UIManager.SoundVolume==0)
 			{
-				UIManager.SoundVulome=1;
+				UIManager.SoundVolume=1;
 			}
-			else if(UIManager.SoundVulome==1)
+			else if(UIManager.SoundVolume==1)
 			{
-				UIManager.SoundVulome=0;
+				UIManager.SoundVolume=0;
 			}
 			UIManager.UIManagerScript.SoundChange();
 			
@@ -94,7 +94,7 @@ public class GamePause : MonoBehaviour
 	void Change()
 	{
 		// "kg2" marks sound on and "kg1" marks sound off.
-		if(UIManager.SoundVulome==1)
+		if(UIManager.SoundVolume==1)
 		{
 			musicSprite.spriteName="kg2";
 		}

@@ -14,7 +14,7 @@ public class UIManager : MonoBehaviour
 	public static int gameQuality;
 	//菜单跳转前的菜单
 	public static int PreState;
-	public static int SoundVulome = 1;
+	public static int SoundVolume = 1;
 	public static int BombNum;
 	public static int SkillNum;
 	public static int DoubleGoldNum;
@@ -68,7 +68,7 @@ public class UIManager : MonoBehaviour
 
 	public void SoundChange()
 	{
-		AudioListener.volume = SoundVulome;
+		AudioListener.volume = SoundVolume;
 	}
 
 	public static void SaveData()
@@ -88,7 +88,7 @@ public class UIManager : MonoBehaviour
 		DoubleGoldNum = Keep("DoubleGoldNum", DoubleGoldNum, 0, save);
 		GodNum = Keep("GodNum", GodNum, 0, save);
 		CoinMagnetNum = Keep("CoinMagnetNum", CoinMagnetNum, 0, save);
-		SoundVulome = Keep("SoundVulome", SoundVulome, 1, save);
+		SoundVolume = Keep("SoundVulome", SoundVolume, 1, save);
 		preDay = Keep("preDay", preDay, 0, save);
 		dayLogIndex = Keep("dayLogIndex", dayLogIndex, 0, save);
 		UnlockAllLevels = Keep("UnlockAllLevels", UnlockAllLevels, 0, save);

@@ -102,13 +102,13 @@ public class HostTests : GameTest
 		Launch();
 		UIManager.BombNum = 7;
 		UIManager.tank[1] = 1;
-		UIManager.SoundVulome = 0;
+		UIManager.SoundVolume = 0;
 		PlayerManager.playerGoldNum = 300;
 		UIManager.SaveData();
 		Engine.Reset();
 		UIManager.BombNum = 0;
 		UIManager.tank[1] = 0;
-		UIManager.SoundVulome = 1;
+		UIManager.SoundVolume = 1;
 		PlayerManager.playerGoldNum = 0;
 		Launch();
 		Assert.Equal(7, UIManager.BombNum);

@@ -14,7 +14,7 @@ public class MenuTests : GameTest
 		Assert.Equal("kg2", pause.musicSprite.spriteName);
 
 		Scene.Click("GamePause(Clone)", "Music");
-		Assert.Equal(0, UIManager.SoundVulome);
+		Assert.Equal(0, UIManager.SoundVolume);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal("kg1", pause.musicSprite.spriteName);
 		Scene.Click("GamePause(Clone)", "Music");
