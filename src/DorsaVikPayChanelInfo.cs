@@ -26,7 +26,7 @@ public class DorsaVikPayChanelInfo
 	/// <summary>
 	/// The receiver GameObject and method names tell the host where to report the payment result.
 	/// </summary>
-	public void ShowPayUI(string reciverGameObjectName, string reciverGameObjectScriptFuncName, int PayCashValue, string ProductTypeStr)
+	public void ShowPayUI(string receiverGameObjectName, string receiverGameObjectScriptFuncName, int PayCashValue, string ProductTypeStr)
 	{
         // On carrier type 3, a price of 10 is raised to 100 before it is passed to the host. All
         // other prices go through unchanged.
@@ -37,7 +37,7 @@ public class DorsaVikPayChanelInfo
 		{
 			using (AndroidJavaObject jo = clazz.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				jo.Call<int>("showPaySDK", reciverGameObjectName, reciverGameObjectScriptFuncName,  
+				jo.Call<int>("showPaySDK", receiverGameObjectName, receiverGameObjectScriptFuncName,  
 					getinstance().PayChannelID, getinstance().PayDorsavikID, PayCashValue, ProductTypeStr);
 			}
 		}
