@@ -15,8 +15,9 @@ public class DayLogIn : MonoBehaviour
 
 		//隐藏屏蔽框
 		disableClick=GameObject.Find("MainMenu(Clone)/Logo").GetComponent<BoxCollider>();
+		int today=(System.DateTime.Now-System.DateTime.MinValue).Days;
 		//判断是否与上次登录日期相同
-		if((UIManager.preDay==(System.DateTime.Now-System.DateTime.MinValue).Days))
+		if((UIManager.preDay==today))
 		{
 			disableClick.enabled=false;
 			
@@ -37,7 +38,7 @@ public class DayLogIn : MonoBehaviour
 		
 
 		//判断是否是上次登录日前
-			if((UIManager.preDay==(System.DateTime.Now-System.DateTime.MinValue).Days-1))
+			if((UIManager.preDay==today-1))
 			{
 				//天数加1
 				UIManager.dayLogIndex++;
@@ -58,7 +59,7 @@ public class DayLogIn : MonoBehaviour
 			}
 			
 			//刷新上次登录日期
-			UIManager.preDay=(System.DateTime.Now-System.DateTime.MinValue).Days;
+			UIManager.preDay=today;
 		}
 		//随机金币数值
 		rewardGold[0]=Random.Range(0,10);
